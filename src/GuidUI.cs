@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Drags this object toward tr and keeps it on screen, pointing at tr.
+/// </summary>
+public class GuidUI : MonoBehaviour {
+	public Transform tr;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+		// Uses a t of deltaTime, so it closes a frame-rate-scaled fraction of the gap each frame.
+		transform.position = Vector3.Lerp (transform.position, tr.position , 1*Time.deltaTime);
+		
+		Vector3 xx = Camera.main.WorldToViewportPoint (transform.position);
+		// Clamping in viewport space pins it to the screen edge when tr is off screen.
+		xx.x = Mathf.Clamp01 (xx.x);
+		xx.y = Mathf.Clamp01 (xx.y);
+		Vector3 xxx = Camera.main.ViewportToWorldPoint (xx);
+		transform.position = xxx;
+		
+		Vector3 dir = tr.position - transform.position;		
+		transform.rotation= Quaternion.LookRotation(dir);
+	}
+}

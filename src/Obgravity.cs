@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the body's gravity scale up or down.
+/// </summary>
+public class Obgravity : MonoBehaviour {
+
+	public Rigidbody2D _rigid;
+	public void Ugravity(int Int){
+		// Negated, so Ugravity(2) gives a gravity scale of -2.
+		_rigid.gravityScale = -Int;
+		}
+		public void Dgravity(int Int){
+			_rigid.gravityScale = Int;
+		}
+}
