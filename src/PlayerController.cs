@@ -27,12 +27,12 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Both branches need jumpCount above 1, and each jump lowers it to 1, so only the grounded
-	/// reset in Update restores it.
+	/// Both branches take a jump while one is left, and the grounded reset in Update gives both
+	/// back.
 	/// </summary>
 	public void JumpBtt ()
 	{
-		if (isGrounded && jumpCount > 1 || isGrounded1 && jumpCount > 1)
+		if (isGrounded && jumpCount > 0 || isGrounded1 && jumpCount > 0)
 		{
 			// Vertical speed is zeroed first so each jump gives the same lift however fast the
 			// player was falling.
@@ -42,7 +42,7 @@ public class PlayerController : MonoBehaviour {
 			jumpCount--;
 			isJumping = true;
 		} 
-		else if (!isGrounded && jumpCount > 1 || !isGrounded1 && jumpCount > 1)
+		else if (!isGrounded && jumpCount > 0 || !isGrounded1 && jumpCount > 0)
 		{
 			anitor.SetBool ("Jumpfalse", false);
 			jumpCount--;

@@ -145,7 +145,7 @@ public class PlayerMovement : MonoBehaviour {
 		isFly = false;
 	}
 	void OnTriggerEnter2D(Collider2D other){
-		if (gameObject.CompareTag ("BootBtt")) {
+		if (other.gameObject.CompareTag ("BootBtt")) {
 						BootBtt.SetActive (true);
 			Bostload.SetActive (true);
 			Strbot.enabled = true;
