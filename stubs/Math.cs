@@ -44,10 +44,6 @@ namespace UnityEngine {
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) {
 			return From (N.Vector3.Lerp (a.Num, b.Num, Mathf.Clamp01 (t)));
 		}
-
-		public override string ToString () {
-			return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ", " + z.ToString ("F2") + ")";
-		}
 	}
 
 	public struct Quaternion {

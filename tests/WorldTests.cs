@@ -82,6 +82,16 @@ public class WorldTests : Scene {
 		return player;
 	}
 
+	Retell Back (Rigidbody2D player) {
+		Retell back = Make<Retell> ();
+		back.RetellBtt = Make ("RetellButton");
+		back.tr = Make ("Home", -5, 0).transform;
+		back.Player = player.transform;
+		back.Timertx = Make<Text> ();
+		back.timerBar = Make<Image> ();
+		return back;
+	}
+
 	[Fact]
 	public void TeleportsMoveThePlayerAndAKeyIsSpentOnce () {
 		Rigidbody2D player = Player ();
@@ -93,12 +103,7 @@ public class WorldTests : Scene {
 		tellPos prompt = Box ("Arrival", 50, 5, trigger: true).AddComponent<tellPos> ();
 		prompt.tellposBtt = Make ("Prompt");
 		prompt.tellposF = Make ("PromptF");
-		Retell back = Make<Retell> ();
-		back.RetellBtt = Make ("RetellButton");
-		back.tr = Make ("Home", -5, 0).transform;
-		back.Player = player.transform;
-		back.Timertx = Make<Text> ();
-		back.timerBar = Make<Image> ();
+		Retell back = Back (player);
 		KeyItem key = Box ("Key", 60, 0, "KeyG", true).AddComponent<KeyItem> ();
 		key.keyItem = key.gameObject;
 		key.KeyImage = Make ("KeyImage");
@@ -136,12 +141,7 @@ public class WorldTests : Scene {
 	[Fact]
 	public void RetellReturnsThePlayerByItselfAfterSevenSecondsAndADoorNeedsTheKey () {
 		Rigidbody2D player = Player ();
-		Retell back = Make<Retell> ();
-		back.RetellBtt = Make ("RetellButton");
-		back.tr = Make ("Home", -5, 0).transform;
-		back.Player = player.transform;
-		back.Timertx = Make<Text> ();
-		back.timerBar = Make<Image> ();
+		Retell back = Back (player);
 		Make<KeyItem> ("Key", 60, 0, "KeyG").KeyImage = Make ("KeyImage");
 		UseItem door = Box ("Door", 70, 0, trigger: true).AddComponent<UseItem> ();
 		door.TellPos = Make ("Beyond", 90, 0).transform;
