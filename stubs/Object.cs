@@ -55,7 +55,7 @@ namespace UnityEngine {
 		}
 
 		public static T FindObjectOfType<T> () where T : Object {
-			return GameObject.scene.Where (g => g.Live).SelectMany (g => g.components).OfType<T> ().FirstOrDefault ();
+			return GameObject.Components<T> ().FirstOrDefault ();
 		}
 	}
 
@@ -109,6 +109,11 @@ namespace UnityEngine {
 		/// <summary>Read-back for the host's part: the active objects with this tag.</summary>
 		public static GameObject[] FindGameObjectsWithTag (string value) {
 			return scene.Where (g => g.active && g.tag == value).ToArray ();
+		}
+
+		/// <summary>The components of type T on active objects.</summary>
+		internal static T[] Components<T> () {
+			return scene.Where (g => g.Live).SelectMany (g => g.components).OfType<T> ().ToArray ();
 		}
 
 		internal IEnumerable<MonoBehaviour> Scripts () {

@@ -26,7 +26,7 @@ namespace UnityEngine {
 		public Vector2 size = new Vector2 (1, 1);
 
 		internal static Collider2D[] All () {
-			return GameObject.scene.Where (g => g.Live).SelectMany (g => g.components).OfType<Collider2D> ().Where (c => c.enabled).ToArray ();
+			return GameObject.Components<Collider2D> ().Where (c => c.enabled).ToArray ();
 		}
 
 		internal bool Overlaps (Vector3 at, Collider2D other) {
@@ -121,7 +121,7 @@ namespace UnityEngine {
 		/// objects with a Rigidbody2D, begin or stop overlapping.
 		/// </summary>
 		internal static void Step (float deltaTime) {
-			foreach (Rigidbody2D body in GameObject.scene.Where (g => g.Live).SelectMany (g => g.components).OfType<Rigidbody2D> ().ToArray ()) {
+			foreach (Rigidbody2D body in GameObject.Components<Rigidbody2D> ()) {
 				body.Move (deltaTime);
 			}
 			Collider2D[] all = Collider2D.All ();
