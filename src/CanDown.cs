@@ -8,6 +8,7 @@ public class CanDown : MonoBehaviour {
 	public GameObject aa;
 
 	private bool isDW;
+	private int DWcount;
 		
 	void Awake () {
 			isDW = false;
@@ -16,10 +17,12 @@ public class CanDown : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
 		// There is no tag filter, so any collider counts.
+		DWcount++;
 		isDW = true;
 	}
 	void OnTriggerExit2D(Collider2D other){
-		isDW = false;
+		DWcount--;
+		isDW = DWcount > 0;
 		aa.SetActive (true);
 	}
 	public void OnDW(){

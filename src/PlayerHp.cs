@@ -48,8 +48,8 @@ public class PlayerHp : MonoBehaviour
         // Restart acts only after an enemy hit has set isDead; otherwise the call does nothing.
         if (isDead)
         {
-            // The count picks the spawn: 0 uses tr, and n from 1 to 5 uses the matching trN. Any
-            // other count leaves position, screen and health unchanged.
+            // The count picks the spawn: 0 uses tr, n from 1 to 4 uses the matching trN, and 5 or
+            // more uses tr5.
             if(SavePoint==0)
             {
                 PlayerPos.position = tr.position;
@@ -80,7 +80,7 @@ public class PlayerHp : MonoBehaviour
                 gameoverUI.SetActive(false);
                 Curhp = Maxhp;
             }
-            else if (SavePoint == 5)
+            else if (SavePoint >= 5)
             {
                 PlayerPos.position = tr5.position;
                 gameoverUI.SetActive(false);

@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A button that returns the player to tr. After 7 s, the return happens by itself.
+/// A button that returns the player to tr. After 7 s, the return happens by itself if the button
+/// has not been used.
 /// </summary>
 public class Retell : MonoBehaviour {
 	public GameObject RetellBtt;
@@ -30,8 +31,8 @@ public class Retell : MonoBehaviour {
 		Timertx.text = timer.ToString("N2");
 		// Fill fraction of the 7 s total. For example, 3.5 s left gives 0.5.
 		timerBar.fillAmount = timer / 7.0f;
-		// Once below 0, this runs on every later frame, placing the player at tr each time.
-		if (timer < 0) {
+		// Once below 0, the player is returned once, unless the button has already done it.
+		if (timer < 0 && RetellBtt.activeSelf) {
 			Player.position = tr.position;
 			RetellBtt.SetActive (false);
 					}

@@ -8,6 +8,7 @@ public class SWitchA : MonoBehaviour {
 	public Animator aintor;
 
 	private bool SW;
+	private int SWcount;
 	public GameObject A;
 	public GameObject ChA;
 
@@ -15,6 +16,7 @@ public class SWitchA : MonoBehaviour {
 		if ( col.gameObject.CompareTag("Box")||col.gameObject.CompareTag("Player")
 		    ||col.gameObject.CompareTag("Box1") ) 
 		{
+			SWcount++;
 			aintor.SetBool("On",true);
 			SW = true;
 			A.SetActive (false);
@@ -22,13 +24,14 @@ public class SWitchA : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Leaving by any one of these tags releases the switch, even if another tagged object is still
-	/// inside.
+	/// The switch is released when the last of these tagged objects leaves.
 	/// </summary>
 	void OnTriggerExit2D(Collider2D col){
 		if (col.gameObject.CompareTag ("Box") || col.gameObject.CompareTag ("Player")
 						|| col.gameObject.CompareTag("Box1")) 
 		{
+				SWcount--;
+				if (SWcount > 0) return;
 				aintor.SetBool ("On", false);
 				SW = false;
 				A.SetActive (true);

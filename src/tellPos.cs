@@ -4,6 +4,7 @@ public class tellPos : MonoBehaviour
 {
     public GameObject tellposBtt;
     public GameObject tellposF;
+    private int tellposCount;
 
     void Awake()
     {
@@ -13,10 +14,11 @@ public class tellPos : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        // Any collider counts, not only the player; the first exit restores the prompt even if
-        // another object remains inside.
+        // Any collider counts, not only the player; the prompt comes back when the last one
+        // leaves.
         if(other.gameObject)
         {
+            tellposCount++;
             tellposBtt.SetActive(false);
             tellposF.SetActive(true);
         }
@@ -26,6 +28,8 @@ public class tellPos : MonoBehaviour
     {
         if (other.gameObject)
         {
+            tellposCount--;
+            if (tellposCount > 0) return;
             tellposBtt.SetActive(true);
             tellposF.SetActive(false);
         }

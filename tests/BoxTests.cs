@@ -158,7 +158,11 @@ public class BoxTests : Scene {
 		button.ChA = Make ("Open");
 		MoveTo (player, 30, 0);
 		Assert.True (button.aintor.GetBool ("On") && !button.A.activeSelf && button.ChA.activeSelf);
+		box = Body ("Box", 30, 0, "Box");
+		box.gravityScale = 0;
 		MoveTo (player, 35, 0);
+		Assert.True (button.aintor.GetBool ("On") && !button.A.activeSelf);
+		MoveTo (box, 35, 0);
 		Assert.True (!button.aintor.GetBool ("On") && button.A.activeSelf && !button.ChA.activeSelf);
 
 		JumpArea area = Box ("JumpArea", 40, 0, trigger: true).AddComponent<JumpArea> ();

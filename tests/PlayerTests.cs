@@ -249,6 +249,16 @@ public class PlayerTests : Scene {
 		Assert.Equal (-20, body.transform.position.x);
 		Assert.False (hp.gameoverUI.activeSelf);
 		Assert.Equal (3, hp.Curhp);
+
+		hp.tr5 = Make ("Spawn5", -60, 0).transform;
+		for (int i = 0; i < 5; i++) {
+			MoveTo (body, 0, 0);
+			MoveTo (body, 10, 0);
+		}
+		MoveTo (body, 20, 0);
+		hp.OnRestart ();
+		Assert.Equal (-60, body.transform.position.x);
+		Assert.False (hp.gameoverUI.activeSelf);
 	}
 
 	[Fact]

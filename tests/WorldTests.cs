@@ -154,6 +154,8 @@ public class WorldTests : Scene {
 		Frames (180);
 		Assert.Equal (-5, player.transform.position.x);
 		Assert.False (back.RetellBtt.activeSelf);
+		MoveTo (player, 30, 0);
+		Assert.Equal (30, player.transform.position.x);
 	}
 
 	[Fact]
