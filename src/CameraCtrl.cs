@@ -16,7 +16,7 @@ public class CameraCtrl : MonoBehaviour {
 	public float _Pos;
 	// Use this for initialization
 	void Start () {
-		AT = AT1.transform;
+		AT = AT1;
 	}
 	
 	// Update is called once per frame

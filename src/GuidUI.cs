@@ -15,14 +15,13 @@ public class GuidUI : MonoBehaviour {
 
 
 		// Uses a t of deltaTime, so it closes a frame-rate-scaled fraction of the gap each frame.
-		transform.position = Vector3.Lerp (transform.position, tr.position , 1*Time.deltaTime);
+		transform.position = Vector3.Lerp (transform.position, tr.position , Time.deltaTime);
 		
 		Vector3 xx = Camera.main.WorldToViewportPoint (transform.position);
 		// Clamping in viewport space pins it to the screen edge when tr is off screen.
 		xx.x = Mathf.Clamp01 (xx.x);
 		xx.y = Mathf.Clamp01 (xx.y);
-		Vector3 xxx = Camera.main.ViewportToWorldPoint (xx);
-		transform.position = xxx;
+		transform.position = Camera.main.ViewportToWorldPoint (xx);
 		
 		Vector3 dir = tr.position - transform.position;		
 		transform.rotation= Quaternion.LookRotation(dir);

@@ -102,7 +102,7 @@ public class LoadOb : MonoBehaviour {
 						if (Load == true && FA > 0) {
 							A = FA - 1;
 							SoundManager.instance.PlayBox ();
-							GameObject B = Instantiate (obja, transform.position, Quaternion.identity) as GameObject;
+							Instantiate (obja, transform.position, Quaternion.identity);
 							PlayerPrefs.SetInt ("1Box", A);
 						}
 					}
@@ -126,7 +126,7 @@ public class LoadOb : MonoBehaviour {
 						if (Load == true && FB > 0) {
 							B = FB - 1;
 							SoundManager.instance.PlayBox ();
-							GameObject A = Instantiate (obj, transform.position, Quaternion.identity) as GameObject;
+							Instantiate (obj, transform.position, Quaternion.identity);
 							PlayerPrefs.SetInt ("2Box", B);
 						} 
 					}

@@ -21,7 +21,7 @@ public class ObjectPool : MonoBehaviour {
 			obj = pool.Pop ();
 		} else {
 			GameObject prefab = System.Array.Find (Prefabs, p => p.name == name);
-			obj = Instantiate (prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
+			obj = Instantiate (prefab, prefab.transform.position, prefab.transform.rotation);
 			obj.SetActive (false);
 		}
 		obj.transform.parent = parent;

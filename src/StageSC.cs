@@ -22,8 +22,7 @@ public class StageSC : MonoBehaviour {
 				// Progress advances only when NeedA equals the saved value. For example, a saved 2
 				// with NeedA 2 becomes 3, while replaying an earlier stage only shows ClearUI.
 				if(NeedA == A){
-				int a = A+1;
-				PlayerPrefs.SetInt("StageSC",a);
+				PlayerPrefs.SetInt("StageSC",A+1);
 				ClearUI.SetActive(true);
 				}
 				else{

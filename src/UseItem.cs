@@ -14,7 +14,7 @@ public class UseItem : MonoBehaviour {
 	void Start () {
 		// Both lookups run once at Start, so tagged "Player" and "KeyG" objects must exist by
 		// then.
-		PlayerPos = GameObject.FindGameObjectWithTag ("Player").GetComponent<Transform> ().transform;
+		PlayerPos = GameObject.FindGameObjectWithTag ("Player").transform;
 		Key = GameObject.FindGameObjectWithTag ("KeyG").GetComponent<KeyItem> ();
 	}
 
