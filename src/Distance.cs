@@ -21,11 +21,11 @@ public class Distance : MonoBehaviour {
 		PlayerPrefs.Save ();
 		// The distance is shown rounded with N0, e.g. 12.6 shows "13M".
 		float distance = Vector3.Distance (A.position, B.position);
-		string AA = distance.ToString ("N0");
-		Miter.text = AA + "M";
+		string distanceText = distance.ToString ("N0");
+		Miter.text = distanceText + "M";
 		// aa holds this run's best, and OverMiter changes only when the distance beats it.
 		if (distance > aa) {
-			OverMiter.text = AA + "M";
+			OverMiter.text = distanceText + "M";
 			aa = distance;
 		}
 		// The saved "Score" only ever rises, since it is written only when this run's best exceeds

@@ -16,9 +16,9 @@ public class Enemy : MonoBehaviour {
 	private int MaxHp = 100;
 	private int CurHp;
 
-	private bool Player = false;
+	private bool isPlayer = false;
 
-	private bool none  = false;
+	private bool isNone  = false;
 	// Use this for initialization
 	void Awake () {
 	
@@ -26,10 +26,10 @@ public class Enemy : MonoBehaviour {
 	}
 
 	public void boolPlayerfalse(){
-		Player = false;
+		isPlayer = false;
 		}
 	public void Nonefalse(){
-		none = false;
+		isNone = false;
 		}
 
 	void OnEnable(){
@@ -37,10 +37,10 @@ public class Enemy : MonoBehaviour {
 		}
 	void OnTriggerEnter2D(Collider2D other){
 		      if(other.gameObject.CompareTag("Player")){
-				Player = true;
+				isPlayer = true;
 					}
 		      else if(other.gameObject.CompareTag("None")){
-				none = true;
+				isNone = true;
 					}
 		}
 
@@ -57,13 +57,13 @@ public class Enemy : MonoBehaviour {
 
 			}
 
-		else if (Player) {
+		else if (isPlayer) {
 				// Player stays true until boolPlayerfalse is called.
 				anitor.SetTrigger("Attack");
-				none = false;
+				isNone = false;
 			}
-		else if(none){
-			Player = false;
+		else if(isNone){
+			isPlayer = false;
 				}
 
 		else

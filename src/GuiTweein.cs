@@ -17,10 +17,10 @@ public class GuiTweein : MonoBehaviour {
 		StartCoroutine ("DisplayScore");
 
 		// Chuyển TXT đi lên theo trụ Y
-		Vector3 Key_up = transform.position;
+		Vector3 position = transform.position;
 		// Rises 0.1 units per frame, so the rise speed follows the frame rate.
-		Key_up.y += 0.1f;
-		transform.position = Key_up;
+		position.y += 0.1f;
+		transform.position = position;
 	}
 
 	IEnumerator DisplayScore()

@@ -17,11 +17,11 @@ public class GuidUI : MonoBehaviour {
 		// Uses a t of deltaTime, so it closes a frame-rate-scaled fraction of the gap each frame.
 		transform.position = Vector3.Lerp (transform.position, tr.position , Time.deltaTime);
 		
-		Vector3 xx = Camera.main.WorldToViewportPoint (transform.position);
+		Vector3 viewportPos = Camera.main.WorldToViewportPoint (transform.position);
 		// Clamping in viewport space pins it to the screen edge when tr is off screen.
-		xx.x = Mathf.Clamp01 (xx.x);
-		xx.y = Mathf.Clamp01 (xx.y);
-		transform.position = Camera.main.ViewportToWorldPoint (xx);
+		viewportPos.x = Mathf.Clamp01 (viewportPos.x);
+		viewportPos.y = Mathf.Clamp01 (viewportPos.y);
+		transform.position = Camera.main.ViewportToWorldPoint (viewportPos);
 		
 		Vector3 dir = tr.position - transform.position;		
 		transform.rotation= Quaternion.LookRotation(dir);

@@ -29,9 +29,9 @@ public class InstGold : MonoBehaviour {
 			_InstPosX = Random.Range (_Rand_Lowx, _Rand_MaxX);
 			_InstPosY = Random.Range (_Rand_Lowy, _Rand_MaxY);
 
-			GameObject _GoldTest = Instantiate (Gold, transform.position, transform.rotation);
+			GameObject _GoldInstance = Instantiate (Gold, transform.position, transform.rotation);
 			// The clone is moved to a random point inside the X and Y ranges.
-			_GoldTest.transform.position = new Vector2 (_InstPosX, _InstPosY);
+			_GoldInstance.transform.position = new Vector2 (_InstPosX, _InstPosY);
 
 			Timer = 0f;
 		} 

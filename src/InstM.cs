@@ -14,8 +14,8 @@ public class InstM : MonoBehaviour {
 			// Every Delay seconds an M spawns at a random x within ±2.1 and a fixed y of 6.
 			A = Random.Range (-2.1f, 2.1f);
 
-			GameObject M_Test = Instantiate (M, transform.position, transform.rotation);
-			M_Test.transform.position = new Vector2 (A, 6f);
+			GameObject M_Instance = Instantiate (M, transform.position, transform.rotation);
+			M_Instance.transform.position = new Vector2 (A, 6f);
 
 			Timer = 0f;
 		} 

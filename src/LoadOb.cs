@@ -82,18 +82,18 @@ public class LoadOb : MonoBehaviour {
 		if (a) {
 			// Placement runs only on Android and only while at least one touch is down.
 			if (Application.platform == RuntimePlatform.Android && Input.touchCount > 0) {
-				Vector3 BB = Input.GetTouch(0).position;
+				Vector3 touchPoint = Input.GetTouch(0).position;
 				// Touches in the bottom quarter are ignored, e.g. below 480 px on a 1920 px tall
 				// screen; the integer division drops any remainder.
-				if(BB.y >= Screen.height/4){
+				if(touchPoint.y >= Screen.height/4){
 					// On mobile, touch is reported as mouse button 0, so this fires only on the
 					// frame the touch begins.
 					if (Input.GetMouseButtonDown (0)) {
 						Vector3 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-						Vector2 tochPos =  new Vector2 (mousePos.x,mousePos.y);
+						Vector2 touchPos =  new Vector2 (mousePos.x,mousePos.y);
 						// This object moves to the touch point and the box spawns there;
 						// ScreenToWorldPoint keeps the camera z, and only x and y are used.
-						transform.position = tochPos;
+						transform.position = touchPos;
 
 						FA = PlayerPrefs.GetInt ("1Box", 0);
 						PlayerPrefs.Save ();
@@ -112,12 +112,12 @@ public class LoadOb : MonoBehaviour {
 
 		if (b) {
 			if (Application.platform == RuntimePlatform.Android && Input.touchCount > 0) {
-				Vector3 BB = Input.GetTouch(0).position;
-				if(BB.y >= Screen.height/4){
+				Vector3 touchPoint = Input.GetTouch(0).position;
+				if(touchPoint.y >= Screen.height/4){
 					if (Input.GetMouseButtonDown (0)) {
 						Vector3 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-						Vector2 tochPos =  new Vector2 (mousePos.x,mousePos.y);
-						transform.position = tochPos;
+						Vector2 touchPos =  new Vector2 (mousePos.x,mousePos.y);
+						transform.position = touchPos;
 
 						FB = PlayerPrefs.GetInt ("2Box", 0);
 						PlayerPrefs.Save ();

@@ -6,11 +6,11 @@ using UnityEngine;
 public class Obgravity : MonoBehaviour {
 
 	public Rigidbody2D _rigid;
-	public void Ugravity(int Int){
+	public void Ugravity(int scale){
 		// Negated, so Ugravity(2) gives a gravity scale of -2.
-		_rigid.gravityScale = -Int;
+		_rigid.gravityScale = -scale;
 		}
-		public void Dgravity(int Int){
-			_rigid.gravityScale = Int;
+		public void Dgravity(int scale){
+			_rigid.gravityScale = scale;
 		}
 }

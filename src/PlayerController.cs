@@ -87,14 +87,14 @@ public class PlayerController : MonoBehaviour {
 	{
 		// Drop-through works only on the layer checked at CanDownPosition.
 		if (isGrounded1) {
-			// As a trigger the collider passes through platforms; DD makes it solid again 0.2
+			// As a trigger the collider passes through platforms; MakeSolid makes it solid again 0.2
 			// seconds later.
 			cc.isTrigger = true;
-			StartCoroutine ("DD");
+			StartCoroutine ("MakeSolid");
 		}
 	}
 
-	IEnumerator DD()
+	IEnumerator MakeSolid()
 	{
 		yield return new WaitForSeconds (0.2f);
 		cc.isTrigger = false;
