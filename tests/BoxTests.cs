@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 6 to 8: the shop, box placement, and boxes and switches.</summary>
+/// <summary>The shop, box placement, and boxes and switches.</summary>
 public class BoxTests : Scene {
 
 	[Fact]

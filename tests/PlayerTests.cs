@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 5: the three players, health and the enemy.</summary>
+/// <summary>The three players, health and the enemy.</summary>
 public class PlayerTests : Scene {
 
 	PlayerController Runner (float x) {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 11 and 15: stages, scene navigation, distance and scores, and UI panels.</summary>
+/// <summary>Stages, scene navigation, distance and scores, and UI panels.</summary>
 public class StageTests : Scene {
 
 	StageSC Goal (float x, int needA) {

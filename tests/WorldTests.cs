@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 12 to 14 and 16 to 18: spawners and the pool, cameras, teleports and keys,
+/// <summary>Spawners and the pool, cameras, teleports and keys,
 /// animation zones, the track loop and the saved counter.</summary>
 public class WorldTests : Scene {
 
