@@ -58,7 +58,7 @@ public class Enemy : MonoBehaviour {
 			}
 
 		else if (isPlayer) {
-				// Player stays true until boolPlayerfalse is called.
+				// isPlayer stays true until boolPlayerfalse is called.
 				anitor.SetTrigger("Attack");
 				isNone = false;
 			}
